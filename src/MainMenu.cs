@@ -31,6 +31,8 @@ public class MainMenu : MonoBehaviour
 
         TechPointsTxt.text = PlayerPrefs.GetInt("TechPoints") + " Technology Points";
         EnemiesCapturedTxt.text = PlayerPrefs.GetInt("EnemiesCaptured") + " Enemies Captured";
+        Weapon1LvlTxt.text = PlayerPrefs.GetInt("Weapon1Lvl") + "";
+        Weapon2LvlTxt.text = PlayerPrefs.GetInt("Weapon2Lvl") + "";
     }
 
     public void Btn_UpgradeWeapon_Pressed(int Weapon)

@@ -69,7 +69,7 @@ public class Web : MonoBehaviour
             PlayerShootingXR.TechnologyPointsGained += 10;
         }
 
-        PlayerPrefs.SetInt("EnemiesCaptured", PlayerPrefs.GetInt("EnemiesCaptured") + 10);
+        PlayerPrefs.SetInt("EnemiesCaptured", PlayerPrefs.GetInt("EnemiesCaptured") + 1);
 
         Destroy(CapturedEnemy);
     }
